@@ -251,6 +251,9 @@ namespace BrariDor
             // 
             // statusStrip1
             // 
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripProgressBar1,
+            this.toolStripStatusLabel1});
             resources.ApplyResources(this.statusStrip1, "statusStrip1");
             this.statusStrip1.Name = "statusStrip1";
             // 
@@ -1075,7 +1078,7 @@ namespace BrariDor
                 // three-letter extension, and then takes the chosen format in lower case. For
                 // example, "photo.jpg" with prefix "t_" and format "PNG" becomes
                 // "<dir>\t_photo.png".
-                string thumbFile = procDir + "\\" + prefixB + orgName.Substring(0,orgName.Length-4) + "." + comboBoxThumbFormat.Text.ToLower();
+                string thumbFile = procDir + Path.DirectorySeparatorChar + prefixB + orgName.Substring(0,orgName.Length-4) + "." + comboBoxThumbFormat.Text.ToLower();
 
                 if (!(tbThumbDir.Text == String.Empty))
                 {
@@ -1083,15 +1086,14 @@ namespace BrariDor
                     // mirrored. For example, "src\a\b.jpg" with output root "out" becomes
                     // "out\a\t_b.png".
                     thumbFile = thumbFile.Replace(TextBoxSelectDir.Text, tbThumbDir.Text);
-                    // Takes the path up to and including the last backslash. CreateDirectory also
+                    // Takes the path up to and including the last separator. CreateDirectory also
                     // creates any missing parent folders.
-                    if (!Directory.Exists(thumbFile.Substring(0, thumbFile.LastIndexOf("\\") + 1))) Directory.CreateDirectory(thumbFile.Substring(0, thumbFile.LastIndexOf("\\") + 1));
+                    if (!Directory.Exists(thumbFile.Substring(0, thumbFile.LastIndexOf(Path.DirectorySeparatorChar) + 1))) Directory.CreateDirectory(thumbFile.Substring(0, thumbFile.LastIndexOf(Path.DirectorySeparatorChar) + 1));
                 }
                 toolStripStatusLabel1.Text = procFile;
                 // Skips a file when its name matches the tbNotPre regular expression or its
-                // thumbnail already exists. An empty pattern matches every name, so every file
-                // then goes to the else branch.
-                if (!Regex.IsMatch(orgName, this.tbNotPre.Text) && !File.Exists(thumbFile))
+                // thumbnail already exists. An empty pattern skips nothing.
+                if ((this.tbNotPre.Text == "" || !Regex.IsMatch(orgName, this.tbNotPre.Text)) && !File.Exists(thumbFile))
                 {
                     Image thumbImage = null;
                     Thumb oriThumb = new Thumb();
@@ -1173,10 +1175,8 @@ namespace BrariDor
 
         private void btnRenameSelectDir_Click(object sender, EventArgs e)
         {
-            // The dialog result is not checked, so a cancel writes back the dialog's previous
-            // SelectedPath.
-            folderBrowserDialog1.ShowDialog();
-            this.textBoxRenamePath.Text = folderBrowserDialog1.SelectedPath;
+            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+                this.textBoxRenamePath.Text = folderBrowserDialog1.SelectedPath;
         }
 
         private void btnReFormatDir_Click(object sender, EventArgs e)
@@ -1274,7 +1274,7 @@ namespace BrariDor
                     // The new name stays in the same folder. If File.Move throws, the catch below
                     // ends work on this folder and its subfolders, and the parent call moves on to
                     // its next folder.
-                    File.Move(filePath, filePath.Substring(0, filePath.LastIndexOf("\\") + 1) + newFileName);
+                    File.Move(filePath, filePath.Substring(0, filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + newFileName);
                     startNum++;
                     this.rtbRenameMessage.AppendText("\n" + filePath);
                     this.rtbRenameMessage.Focus();
@@ -1312,7 +1312,7 @@ namespace BrariDor
         private void btnSelectWaterMark_Click(object sender, EventArgs e)
         {
             if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
-                this.pbWaterMark.ImageLocation = this.openFileDialog1.FileName;
+                this.pbWaterMark.Load(this.openFileDialog1.FileName);
             // Refreshes even when the dialog is cancelled. The preview then uses whatever
             // pbWaterMark already holds.
             ReFrashPictureBox();
@@ -1427,10 +1427,9 @@ namespace BrariDor
 
         private void tbCornerSize_TextChanged(object sender, EventArgs e)
         {
-            // The pattern is unanchored, so any text containing at least one digit passes. Empty
-            // text shows the message, and setting "1" raises this handler again, which then
-            // refreshes.
-            if (Regex.IsMatch(this.tbCornerSize.Text, @"\d+")) ReFrashPictureBox();
+            // Only digits pass. Anything else, empty text included, shows the message, and setting
+            // "1" raises this handler again, which then refreshes.
+            if (Regex.IsMatch(this.tbCornerSize.Text, @"^\d+$")) ReFrashPictureBox();
             else
             {
                 MessageBox.Show("请填入一个数字", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1440,7 +1439,7 @@ namespace BrariDor
 
         private void tbBorderWidth_TextChanged(object sender, EventArgs e)
         {
-            if (Regex.IsMatch(this.tbBorderWidth.Text, @"\d+")) ReFrashPictureBox();
+            if (Regex.IsMatch(this.tbBorderWidth.Text, @"^\d+$")) ReFrashPictureBox();
             else
             {
                 MessageBox.Show("请填入一个数字", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1465,9 +1464,9 @@ namespace BrariDor
 
         private void textBoxWidth_TextChanged(object sender, EventArgs e)
         {
-            // Same rule as the corner size box: text with any digit passes, and anything else is
-            // reset to "1".
-            if (Regex.IsMatch(this.textBoxWidth.Text, @"\d+")) ReFrashPictureBox();
+            // Same rule as the corner size box: only digits pass, and anything else is reset to
+            // "1".
+            if (Regex.IsMatch(this.textBoxWidth.Text, @"^\d+$")) ReFrashPictureBox();
             else
             {
                 MessageBox.Show("请填入一个数字", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1477,7 +1476,7 @@ namespace BrariDor
 
         private void textBoxHeight_TextChanged(object sender, EventArgs e)
         {
-            if (Regex.IsMatch(this.textBoxHeight.Text, @"\d+")) ReFrashPictureBox();
+            if (Regex.IsMatch(this.textBoxHeight.Text, @"^\d+$")) ReFrashPictureBox();
             else
             {
                 MessageBox.Show("请填入一个数字", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -73,4 +73,67 @@ namespace BrariDor
         Constraint
     }
 
+    /// <summary>
+    /// 缩放方式下拉框的一项
+    /// </summary>
+    public class ScaleMode
+    {
+        private string name;
+
+        public ScaleMode(string name, ScaleType type)
+        {
+            this.name = name;
+            this.ScaleType = type;
+        }
+
+        public ScaleType ScaleType { get; private set; }
+
+        public override string ToString()
+        {
+            return this.name;
+        }
+    }
+
+    /// <summary>
+    /// 输出格式下拉框的一项
+    /// </summary>
+    public class imageFormat
+    {
+        private string name;
+
+        public imageFormat(string mimetype, string name)
+        {
+            this.Mimetype = mimetype;
+            this.name = name;
+        }
+
+        public string Mimetype { get; private set; }
+
+        public override string ToString()
+        {
+            return this.name;
+        }
+    }
+
+    /// <summary>
+    /// 水印位置下拉框的一项
+    /// </summary>
+    public class WaterPosition
+    {
+        private string name;
+
+        public WaterPosition(MarkPosition position, string name)
+        {
+            this.Position = position;
+            this.name = name;
+        }
+
+        public MarkPosition Position { get; private set; }
+
+        public override string ToString()
+        {
+            return this.name;
+        }
+    }
+
 }

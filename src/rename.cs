@@ -9,6 +9,7 @@ namespace BrariDor {
 
         public static string renameFile(string fileFullPath, string format, int autoNum) {
             string outStr = "";
+            DateTime now = DateTime.Now;
             string pattern = format;
             // Splitting on both braces treats literal text and placeholders alike, so a bare
             // "year" outside braces is still replaced; empty pieces from "}{" are dropped.
@@ -19,30 +20,28 @@ namespace BrariDor {
                         outStr += lastDirFile(fileFullPath, 2);
                         break;
                     case "fullDate":
-                        // DateTime.Now is read again for each placeholder, so parts taken across a
-                        // second or day boundary may disagree.
-                        outStr += DateTime.Now.ToString("yyyyMMddHHmmssfff");
+                        outStr += now.ToString("yyyyMMddHHmmssfff");
                         break;
                     case "year":
-                        outStr += DateTime.Now.ToString("yyyy");
+                        outStr += now.ToString("yyyy");
                         break;
                     case "month":
-                        outStr += DateTime.Now.ToString("MM");
+                        outStr += now.ToString("MM");
                         break;
                     case "day":
-                        outStr += DateTime.Now.ToString("dd");
+                        outStr += now.ToString("dd");
                         break;
                     case "hour":
-                        outStr += DateTime.Now.ToString("HH");
+                        outStr += now.ToString("HH");
                         break;
                     case "minute":
-                        outStr += DateTime.Now.ToString("mm");
+                        outStr += now.ToString("mm");
                         break;
                     case "second":
-                        outStr += DateTime.Now.ToString("ss");
+                        outStr += now.ToString("ss");
                         break;
                     case "millisecond":
-                        outStr += DateTime.Now.ToString("fff");
+                        outStr += now.ToString("fff");
                         break;
                     case "oriName":
                         string oriName = lastDirFile(fileFullPath, 1);
@@ -86,16 +85,15 @@ namespace BrariDor {
 
             }
             string fileName = lastDirFile(fileFullPath, 1);
-            // Takes the text after the last dot of the original file name. With no dot,
-            // LastIndexOf returns -1, so the whole name becomes the extension, e.g. "readme" gives
-            // "x.readme".
-            outStr = outStr + "." + fileName.Substring(fileName.LastIndexOf('.') + 1);
+            // Takes the text after the last dot of the original file name. A name with no dot
+            // keeps no extension, e.g. "readme" gives "x".
+            if (fileName.Contains(".")) outStr = outStr + "." + fileName.Substring(fileName.LastIndexOf('.') + 1);
             return outStr;
         }
 
         public static string lastDirFile(string fileFullPath, int level) {
-            string[] segment = fileFullPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
-            // Level 1 is the last backslash-separated segment (the file name), level 2 its parent
+            string[] segment = fileFullPath.Split(new char[] { '\\', System.IO.Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
+            // Level 1 is the last separator-separated segment (the file name), level 2 its parent
             // folder; a path with fewer segments throws IndexOutOfRangeException.
             string outFileName = segment[segment.Length - level].ToString();
             return outFileName;
