@@ -1099,8 +1099,12 @@ namespace BrariDor
                     Thumb oriThumb = new Thumb();
                     Image orgImg = Image.FromFile(procFile);
                     thumbImage = ProcessImage(orgImg);
-                    // The preview shows the most recently generated thumbnail during a batch.
+                    orgImg.Dispose();
+                    // The preview shows the most recently generated thumbnail during a batch; the
+                    // one it replaces is released.
+                    Image oldPreview = this.pictureBox1.Image;
                     this.pictureBox1.Image = thumbImage;
+                    if (oldPreview != null) oldPreview.Dispose();
 
                     // The MIME type comes from the selected imageFormat item. Quality is read from
                     // the text box, which the track bar keeps in the range 0 to 100.
@@ -1159,7 +1163,17 @@ namespace BrariDor
                 MessageBox.Show("请先选择一个目录！");
                 return;
             }
-            searchSubDir(this.TextBoxSelectDir.Text);
+            // The button is off while the batch runs, as Application.DoEvents in the loop would
+            // otherwise let a second click start a nested batch.
+            this.btnCreateThumbnail.Enabled = false;
+            try
+            {
+                searchSubDir(this.TextBoxSelectDir.Text);
+            }
+            finally
+            {
+                this.btnCreateThumbnail.Enabled = true;
+            }
             toolStripStatusLabel1.Text = "操作完毕！";
         }
 
@@ -1237,8 +1251,8 @@ namespace BrariDor
         private void tbRenameFormat_TextChanged(object sender, EventArgs e)
         {
             // The preview appends the counter format to the pattern, just as the real rename does.
-            // Convert.ToInt32 throws if the start number box is empty or not numeric.
-            this.labelExample.Text = rename.renameFile(this.labelExampleOri.Text, this.tbRenameFormat.Text + tbAutoNumFormat.Text, Convert.ToInt32(tbAutoNumIni.Text));
+            // A start number box that is empty or not numeric leaves the example as it was.
+            if (int.TryParse(tbAutoNumIni.Text, out int autoNum)) this.labelExample.Text = rename.renameFile(this.labelExampleOri.Text, this.tbRenameFormat.Text + tbAutoNumFormat.Text, autoNum);
 
         }
 
@@ -1249,7 +1263,10 @@ namespace BrariDor
             int fileCount = Directory.GetFiles(this.textBoxRenamePath.Text,"*",SearchOption.AllDirectories).Length;
             toolStripProgressBar1.Maximum = fileCount;
             toolStripProgressBar1.Value = 0;
+            // Off while renaming, as for the thumbnail batch; renameFile catches its own errors.
+            this.btnRename.Enabled = false;
             this.renameFile(this.textBoxRenamePath.Text);
+            this.btnRename.Enabled = true;
             toolStripStatusLabel1.Text = " 操作完成！";
         }
 
@@ -1359,9 +1376,13 @@ namespace BrariDor
         private void ReFrashPictureBox()
         {
             // Resets to the sample image before processing, so repeated refreshes do not stack
-            // effects on the previous preview.
+            // effects on the previous preview. The replaced preview and the sample are released.
+            Image oldPreview = this.pictureBox1.Image;
             this.pictureBox1.Image = Properties.Resources.sample1;
+            if (oldPreview != null) oldPreview.Dispose();
+            oldPreview = this.pictureBox1.Image;
             this.pictureBox1.Image = ProcessImage(pictureBox1.Image);
+            oldPreview.Dispose();
         }
         private void lbCornerColor_Click(object sender, EventArgs e)
         {

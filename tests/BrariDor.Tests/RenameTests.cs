@@ -22,14 +22,28 @@ namespace BrariDor.Tests
                 File.WriteAllText(Path.Combine(root, "sub", "c.JPG"), "c");
                 using (ThumbnailForm form = Window.Open())
                 {
+                    // Cancelling the folder dialog keeps the folder, though the dialog holds another.
+                    form.Get<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = Path.GetTempPath();
                     form.Get<TextBox>("textBoxRenamePath").Text = root;
+                    Timer cancel = new Timer { Interval = 200 };
+                    cancel.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) { cancel.Stop(); open.DialogResult = DialogResult.Cancel; } };
+                    cancel.Start();
+                    form.Press("btnRenameSelectDir_Click");
+                    Assert.Equal(root, form.Get<TextBox>("textBoxRenamePath").Text);
                     form.Get<TextBox>("tbRenameExt").Text = "jpg";
                     form.Get<TextBox>("tbAutoNumIni").Text = "7";
                     form.Get<TextBox>("tbAutoNumFormat").Text = "{##}";
                     form.Press("btnReFormatDir_Click");
                     form.Get<TextBox>("tbRenameFormat").Text += "-";
                     form.Press("btnReFormatOriName_Click");
+                    // A click on the rename button while the rename runs starts no second rename.
+                    form.Get<TabControl>("tabControl1").SelectedIndex = 1;
+                    Button start = form.Get<Button>("btnRename");
+                    bool clicked = false;
+                    form.Get<RichTextBox>("rtbRenameMessage").TextChanged += (s, e) => { if (!clicked) { clicked = true; start.PerformClick(); } };
                     form.Press("btnRename_Click");
+                    Assert.True(clicked);
+                    Assert.True(start.Enabled);
 
                     string rootName = Path.GetFileName(root);
                     Assert.Equal(new[] { "b.txt", rootName + "-a07.jpg" }, Directory.GetFiles(root).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
@@ -58,6 +72,10 @@ namespace BrariDor.Tests
                 Assert.Equal("旅行IMG_0001001.jpg", form.Get<Label>("labelExample").Text);
                 form.Press("btnClearTbRenameFormat_Click");
                 form.Press("btnReFormatYear_Click");
+                Assert.Equal(DateTime.Now.ToString("yyyy") + "001.jpg", form.Get<Label>("labelExample").Text);
+                // A start number that isn't a number leaves the example as it was.
+                form.Get<TextBox>("tbAutoNumIni").Text = "";
+                form.Press("btnReFormatMonth_Click");
                 Assert.Equal(DateTime.Now.ToString("yyyy") + "001.jpg", form.Get<Label>("labelExample").Text);
             }
         }

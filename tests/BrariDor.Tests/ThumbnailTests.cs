@@ -132,10 +132,18 @@ namespace BrariDor.Tests
                     Assert.Equal(4, bar.Value);
                     Assert.Equal("操作完毕！", form.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
 
-                    // An output folder mirrors the tree; an empty skip pattern skips nothing.
+                    // An output folder mirrors the tree; an empty skip pattern skips nothing. A
+                    // click on the create button while the batch runs starts no second batch.
                     form.Get<TextBox>("tbThumbDir").Text = output;
                     form.Get<TextBox>("tbNotPre").Text = "";
+                    Button create = form.Get<Button>("btnCreateThumbnail");
+                    create.Enabled = true;
+                    bool clicked = false;
+                    form.Get<RichTextBox>("rtbMessage").TextChanged += (s, e) => { if (!clicked) { clicked = true; create.PerformClick(); } };
                     form.Press("btnCreateThumbnail_Click");
+                    Assert.True(clicked);
+                    Assert.True(create.Enabled);
+                    Assert.Equal(4, bar.Value);
                     Assert.True(File.Exists(Path.Combine(output, "s_a.png")));
                     Assert.True(File.Exists(Path.Combine(output, "sub", "s_b.png")));
                     Assert.True(File.Exists(Path.Combine(output, "s_skip_c.png")));
