@@ -101,7 +101,7 @@ namespace BrariDor
         private Label label12;
         private Label label16;
         private RichTextBox richTextBox1;
-        private Panel panelConner;
+        private Panel panelCorner;
         private Panel panelBorder;
         private Panel panelWaterMark;
         private CheckBox cbFontWaterMark;
@@ -161,7 +161,7 @@ namespace BrariDor
             this.lbBorderColor = new System.Windows.Forms.Label();
             this.tbBorderWidth = new System.Windows.Forms.TextBox();
             this.label14 = new System.Windows.Forms.Label();
-            this.panelConner = new System.Windows.Forms.Panel();
+            this.panelCorner = new System.Windows.Forms.Panel();
             this.lbCornerColor = new System.Windows.Forms.Label();
             this.cbCornerAntiAlias = new System.Windows.Forms.CheckBox();
             this.tbCornerSize = new System.Windows.Forms.TextBox();
@@ -240,7 +240,7 @@ namespace BrariDor
             this.panelWaterMark.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbWaterMark)).BeginInit();
             this.panelBorder.SuspendLayout();
-            this.panelConner.SuspendLayout();
+            this.panelCorner.SuspendLayout();
             this.groupBox2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.trackBar1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
@@ -318,7 +318,7 @@ namespace BrariDor
             this.gbWaterMark.Controls.Add(this.panelWaterMark);
             this.gbWaterMark.Controls.Add(this.cbFontWaterMark);
             this.gbWaterMark.Controls.Add(this.panelBorder);
-            this.gbWaterMark.Controls.Add(this.panelConner);
+            this.gbWaterMark.Controls.Add(this.panelCorner);
             this.gbWaterMark.Controls.Add(this.cbCorner);
             this.gbWaterMark.Controls.Add(this.cbBorder);
             this.gbWaterMark.Controls.Add(this.cbWaterMark);
@@ -455,14 +455,14 @@ namespace BrariDor
             resources.ApplyResources(this.label14, "label14");
             this.label14.Name = "label14";
             // 
-            // panelConner
+            // panelCorner
             // 
-            this.panelConner.Controls.Add(this.lbCornerColor);
-            this.panelConner.Controls.Add(this.cbCornerAntiAlias);
-            this.panelConner.Controls.Add(this.tbCornerSize);
-            this.panelConner.Controls.Add(this.label13);
-            resources.ApplyResources(this.panelConner, "panelConner");
-            this.panelConner.Name = "panelConner";
+            this.panelCorner.Controls.Add(this.lbCornerColor);
+            this.panelCorner.Controls.Add(this.cbCornerAntiAlias);
+            this.panelCorner.Controls.Add(this.tbCornerSize);
+            this.panelCorner.Controls.Add(this.label13);
+            resources.ApplyResources(this.panelCorner, "panelCorner");
+            this.panelCorner.Name = "panelCorner";
             // 
             // lbCornerColor
             // 
@@ -981,8 +981,8 @@ namespace BrariDor
             ((System.ComponentModel.ISupportInitialize)(this.pbWaterMark)).EndInit();
             this.panelBorder.ResumeLayout(false);
             this.panelBorder.PerformLayout();
-            this.panelConner.ResumeLayout(false);
-            this.panelConner.PerformLayout();
+            this.panelCorner.ResumeLayout(false);
+            this.panelCorner.PerformLayout();
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.trackBar1)).EndInit();
@@ -1332,7 +1332,7 @@ namespace BrariDor
                 this.pbWaterMark.Load(this.openFileDialog1.FileName);
             // Refreshes even when the dialog is cancelled. The preview then uses whatever
             // pbWaterMark already holds.
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -1373,7 +1373,7 @@ namespace BrariDor
             this.tbCompressQuality.Text = trackBar1.Value.ToString();
         }
 
-        private void ReFrashPictureBox()
+        private void RefreshPictureBox()
         {
             // Resets to the sample image before processing, so repeated refreshes do not stack
             // effects on the previous preview. The replaced preview and the sample are released.
@@ -1390,7 +1390,7 @@ namespace BrariDor
             {
                 this.lbCornerColor.BackColor = this.colorDialog1.Color;
             }
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void lbBorderColor_Click(object sender, EventArgs e)
@@ -1399,36 +1399,36 @@ namespace BrariDor
             {
                 this.lbBorderColor.BackColor = this.colorDialog1.Color;
             }
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void cbCorner_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.cbCorner.Checked) this.panelConner.Enabled = true; else this.panelConner.Enabled = false;
-            ReFrashPictureBox();
+            if (this.cbCorner.Checked) this.panelCorner.Enabled = true; else this.panelCorner.Enabled = false;
+            RefreshPictureBox();
         }
 
         private void cbCornerAntiAlias_CheckedChanged(object sender, EventArgs e)
         {
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void cbBorder_CheckedChanged(object sender, EventArgs e)
         {
             if (this.cbBorder.Checked) this.panelBorder.Enabled = true; else this.panelBorder.Enabled = false;
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void cbWaterMark_CheckedChanged(object sender, EventArgs e)
         {
             if (this.cbWaterMark.Checked) this.panelWaterMark.Enabled = true; else this.panelWaterMark.Enabled = false;
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void cbFontWaterMark_CheckedChanged(object sender, EventArgs e)
         {
             if (this.cbFontWaterMark.Checked) this.panelFontWaterMark.Enabled = true; else this.panelFontWaterMark.Enabled = false;
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void lbFontWaterMarkFont_Click(object sender, EventArgs e)
@@ -1437,20 +1437,20 @@ namespace BrariDor
             {
                 this.lbFontWaterMarkFont.Font = this.fontDialog1.Font;
             }
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void lbFontWaterMarkColor_Click(object sender, EventArgs e)
         {
             if (this.colorDialog1.ShowDialog() == DialogResult.OK) this.lbFontWaterMarkColor.BackColor = this.colorDialog1.Color;
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void tbCornerSize_TextChanged(object sender, EventArgs e)
         {
             // Only digits pass. Anything else, empty text included, shows the message, and setting
             // "1" raises this handler again, which then refreshes.
-            if (Regex.IsMatch(this.tbCornerSize.Text, @"^\d+$")) ReFrashPictureBox();
+            if (Regex.IsMatch(this.tbCornerSize.Text, @"^\d+$")) RefreshPictureBox();
             else
             {
                 MessageBox.Show("请填入一个数字", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1460,7 +1460,7 @@ namespace BrariDor
 
         private void tbBorderWidth_TextChanged(object sender, EventArgs e)
         {
-            if (Regex.IsMatch(this.tbBorderWidth.Text, @"^\d+$")) ReFrashPictureBox();
+            if (Regex.IsMatch(this.tbBorderWidth.Text, @"^\d+$")) RefreshPictureBox();
             else
             {
                 MessageBox.Show("请填入一个数字", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1470,24 +1470,24 @@ namespace BrariDor
 
         private void cbMarkPosition_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void tbFontWaterMarkText_TextChanged(object sender, EventArgs e)
         {
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void cbFontMarkPosition_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         private void textBoxWidth_TextChanged(object sender, EventArgs e)
         {
             // Same rule as the corner size box: only digits pass, and anything else is reset to
             // "1".
-            if (Regex.IsMatch(this.textBoxWidth.Text, @"^\d+$")) ReFrashPictureBox();
+            if (Regex.IsMatch(this.textBoxWidth.Text, @"^\d+$")) RefreshPictureBox();
             else
             {
                 MessageBox.Show("请填入一个数字", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1497,7 +1497,7 @@ namespace BrariDor
 
         private void textBoxHeight_TextChanged(object sender, EventArgs e)
         {
-            if (Regex.IsMatch(this.textBoxHeight.Text, @"^\d+$")) ReFrashPictureBox();
+            if (Regex.IsMatch(this.textBoxHeight.Text, @"^\d+$")) RefreshPictureBox();
             else
             {
                 MessageBox.Show("请填入一个数字", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1507,7 +1507,7 @@ namespace BrariDor
 
         private void cobMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ReFrashPictureBox();
+            RefreshPictureBox();
         }
 
         /// <summary>
