@@ -1054,10 +1054,8 @@ namespace BrariDor
         /// </summary>
         private void searchSubDir(string path)
         {
-            int x = 0;
-
             DirectoryInfo info = new DirectoryInfo(path);
-            string prefixB = this.textBoxPrefix.Text;
+            string prefix = this.textBoxPrefix.Text;
             string procDir = "";
 
             // tbFileExt is a search pattern such as "*.jpg". The file list is taken once, before
@@ -1078,9 +1076,9 @@ namespace BrariDor
                 // three-letter extension, and then takes the chosen format in lower case. For
                 // example, "photo.jpg" with prefix "t_" and format "PNG" becomes
                 // "<dir>\t_photo.png".
-                string thumbFile = procDir + Path.DirectorySeparatorChar + prefixB + orgName.Substring(0,orgName.Length-4) + "." + comboBoxThumbFormat.Text.ToLower();
+                string thumbFile = procDir + Path.DirectorySeparatorChar + prefix + orgName.Substring(0,orgName.Length-4) + "." + comboBoxThumbFormat.Text.ToLower();
 
-                if (!(tbThumbDir.Text == String.Empty))
+                if (tbThumbDir.Text != String.Empty)
                 {
                     // Swaps the source root for the output root, so the subfolder layout is
                     // mirrored. For example, "src\a\b.jpg" with output root "out" becomes
@@ -1095,10 +1093,9 @@ namespace BrariDor
                 // thumbnail already exists. An empty pattern skips nothing.
                 if ((this.tbNotPre.Text == "" || !Regex.IsMatch(orgName, this.tbNotPre.Text)) && !File.Exists(thumbFile))
                 {
-                    Image thumbImage = null;
                     Thumb oriThumb = new Thumb();
                     Image orgImg = Image.FromFile(procFile);
-                    thumbImage = ProcessImage(orgImg);
+                    Image thumbImage = ProcessImage(orgImg);
                     orgImg.Dispose();
                     // The preview shows the most recently generated thumbnail during a batch; the
                     // one it replaces is released.
@@ -1108,9 +1105,8 @@ namespace BrariDor
 
                     // The MIME type comes from the selected imageFormat item. Quality is read from
                     // the text box, which the track bar keeps in the range 0 to 100.
-                    oriThumb.SaveImage(thumbImage, thumbFile, (((comboBoxThumbFormat.SelectedItem) as imageFormat).Mimetype), Convert.ToInt64(tbCompressQuality.Text));
+                    oriThumb.SaveImage(thumbImage, thumbFile, (comboBoxThumbFormat.SelectedItem as imageFormat).Mimetype, Convert.ToInt64(tbCompressQuality.Text));
                     rtbMessage.AppendText(thumbFile + "\n");
-                    x++;
                 }
                 else
                 {

@@ -3,17 +3,16 @@ using System;
 namespace BrariDor {
 
     /// <summary>
-    /// Builds a thumbnail file name from a brace pattern and the original path.
+    /// Builds the new name of a renamed file from a brace pattern and the original path.
     /// </summary>
     class rename {
 
         public static string renameFile(string fileFullPath, string format, int autoNum) {
             string outStr = "";
             DateTime now = DateTime.Now;
-            string pattern = format;
             // Splitting on both braces treats literal text and placeholders alike, so a bare
             // "year" outside braces is still replaced; empty pieces from "}{" are dropped.
-            string[] segList = pattern.Split(new char[] { '{', '}' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] segList = format.Split(new char[] { '{', '}' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string seg in segList) {
                 switch (seg) {
                     case "dir":
@@ -95,8 +94,7 @@ namespace BrariDor {
             string[] segment = fileFullPath.Split(new char[] { '\\', System.IO.Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
             // Level 1 is the last separator-separated segment (the file name), level 2 its parent
             // folder; a path with fewer segments throws IndexOutOfRangeException.
-            string outFileName = segment[segment.Length - level].ToString();
-            return outFileName;
+            return segment[segment.Length - level];
         }
 
 
